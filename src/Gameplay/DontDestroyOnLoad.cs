@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace Gameplay
+{
+	/// <summary>
+	/// Keeps this object alive across scene loads.
+	/// </summary>
+	public class DontDestroyOnLoad : MonoBehaviour
+	{
+		void Awake(){
+			DontDestroyOnLoad ( gameObject );
+		}
+	}
+}
