@@ -27,15 +27,15 @@ namespace Gameplay {
 		/// </summary>
 		protected override List<ModelModule> ConstructModelModules () {
 			return new List<ModelModule> {
-				adsFree = new AdsFreeModule(),
-				iOSAppURL = new IOSAppURLModule(),
-				timeBasedRateUs = new TimeBasedRateUsReminderModule(),
+				(adsFree = new AdsFreeModule()),
+				(iOSAppURL = new IOSAppURLModule()),
+				(timeBasedRateUs = new TimeBasedRateUsReminderModule()),
 				new TapjoyPlacementsModule(null),
-				sog = new SeeOtherGamesModule(),
-				pricing = new PricingModule(),
-				upgrades = new UpgradesModule(),
-				jobsBalance = new JobsBalanceModule(),
-                leaderboards = new LeaderboardsModule()
+				(sog = new SeeOtherGamesModule()),
+				(pricing = new PricingModule()),
+				(upgrades = new UpgradesModule()),
+				(jobsBalance = new JobsBalanceModule()),
+                (leaderboards = new LeaderboardsModule())
             };
 		}
 	}

@@ -1,0 +1,6 @@
+namespace GarageCamera
+{
+    public class GarageCameraConfig
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mechanic
+{
+    public class Job
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Mechanic
+{
+    public class UpgradesConfig : MonoBehaviour
+    {
+        public Tool[] Tools;
+    }
+}

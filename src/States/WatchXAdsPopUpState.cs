@@ -1,0 +1,19 @@
+using Common.Managers;
+using Common.Managers.States;
+using GameUI;
+
+namespace States
+{
+	public class WatchXAdsPopUpState : State
+	{
+		public override void StartState ( StartParameter parameter )
+		{
+			ResumeState ();
+		}
+
+		public override void ResumeState ()
+		{
+			Manager.Get<CommonUIManager>().topBar.RefreshButtons ( TopBarController.TopBarMode.BackAndCoins, null );
+		}
+	}
+}

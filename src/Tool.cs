@@ -1,0 +1,6 @@
+/// <summary>
+/// A tool of the garage's upgrades.
+/// </summary>
+public class Tool
+{
+}

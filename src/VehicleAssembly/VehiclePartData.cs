@@ -1,0 +1,6 @@
+namespace VehicleAssembly
+{
+    public class VehiclePartData
+    {
+    }
+}
