@@ -25,14 +25,14 @@ namespace Gameplay {
 		}
 
 		public override void FillModelDescription ( ModelDescription descriptions ) {
-			GameConfig c = Object.FindObjectOfType<GameConfig>();
-			var upgrades = c.GetComponentInChildren<UpgradesConfig>();
+			GameConfig gameConfig = Object.FindObjectOfType<GameConfig>();
+			var upgrades = gameConfig.GetComponentInChildren<UpgradesConfig>();
 			// Defaults for tool i: price i*100, delivery i*30, get-it-now price i*50, difficulty
 			// i/(count-1); with 5 tools tool 2 gets 0.5.
 			for ( int i = 1; i <= upgrades.Tools.Length; i++ ) {
 				descriptions.AddDescription ( keyToolPrice ( i ), i*100 );
 				descriptions.AddDescription ( keyToolDeliveryTime ( i ), i*30 );
-				descriptions.AddDescription ( keyToolDifficultyCap ( i ), (float)i/(float)(upgrades.Tools.Length-1f) );
+				descriptions.AddDescription ( keyToolDifficultyCap ( i ), i/(upgrades.Tools.Length-1f) );
 				descriptions.AddDescription ( keyToolGetItNowPrice ( i ), i*50 );
 			}
 			// Id 0 gets only a difficulty cap, of 0.14.
