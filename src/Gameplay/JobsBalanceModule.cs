@@ -35,7 +35,7 @@ namespace Gameplay {
 		protected string keyTimePercentDeviation () {
 			return "jobs.time.percent.deviation";
 		}
-		protected string keyJobToChooseCountMultiplier () {
+		protected string keyJobsToChooseCount () {
 			return "jobs.choose.count";
 		}
 		protected string keyTestDriveDistance () {
@@ -58,7 +58,7 @@ namespace Gameplay {
 			descriptions.AddDescription ( keyMinTime(), 180 );
 			descriptions.AddDescription ( keyMaxTime(), 600 );
 			descriptions.AddDescription ( keyTimePercentDeviation(), 10 );
-			descriptions.AddDescription ( keyJobToChooseCountMultiplier(), 6 );
+			descriptions.AddDescription ( keyJobsToChooseCount(), 6 );
 			descriptions.AddDescription ( keyTestDriveDistance(), 1000 );
 			// The registered default is 0.4, while the fallback in GetChanceOfDestroyingPart is
 			// 0.04.
@@ -117,7 +117,7 @@ namespace Gameplay {
 			} else if ( GlobalData.jobsDone == 2 ) {
 				return 3;
 			} else {
-				return settings.GetInt ( keyJobToChooseCountMultiplier() );
+				return settings.GetInt ( keyJobsToChooseCount() );
 			}
 		}
 
