@@ -58,34 +58,34 @@ namespace GameUI
 			switch ( mode ) {
 				case TopBarMode.Back:
 					backButton.gameObject.SetActive ( true );
-					addCoinsGO.gameObject.SetActive ( false );
-					timerGO.gameObject.SetActive ( false );
+					addCoinsGO.SetActive ( false );
+					timerGO.SetActive ( false );
 					break;
 				case TopBarMode.BackAndCoins:
 					backButton.gameObject.SetActive ( true );
-					addCoinsGO.gameObject.SetActive ( true );
-					timerGO.gameObject.SetActive ( false );
+					addCoinsGO.SetActive ( true );
+					timerGO.SetActive ( false );
 					break;
 				case TopBarMode.BackAndTimer:
 					backButton.gameObject.SetActive ( true );
-					addCoinsGO.gameObject.SetActive ( false );
-					timerGO.gameObject.SetActive ( true );
+					addCoinsGO.SetActive ( false );
+					timerGO.SetActive ( true );
 					break;
 				case TopBarMode.All:
 					backButton.gameObject.SetActive ( true );
-					addCoinsGO.gameObject.SetActive ( true );
-					timerGO.gameObject.SetActive ( true );
+					addCoinsGO.SetActive ( true );
+					timerGO.SetActive ( true );
 					break;
                 case TopBarMode.Coins:
                     backButton.gameObject.SetActive(false);
-                    addCoinsGO.gameObject.SetActive(true);
-					timerGO.gameObject.SetActive ( false );
+                    addCoinsGO.SetActive(true);
+					timerGO.SetActive ( false );
 					break;
                 // Hidden and any unlisted mode hide all three elements.
                 default:
 					backButton.gameObject.SetActive ( false );
-					addCoinsGO.gameObject.SetActive ( false );
-					timerGO.gameObject.SetActive ( false );
+					addCoinsGO.SetActive ( false );
+					timerGO.SetActive ( false );
 					break;
 			}	
 

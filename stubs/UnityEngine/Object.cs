@@ -58,7 +58,6 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (parent == null || parent.activeInHierarchy);
         internal bool keptOnLoad => kept || parent != null && parent.keptOnLoad;
-        public GameObject gameObject => this;
         public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
